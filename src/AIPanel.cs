@@ -13,9 +13,6 @@ namespace AlviMex
         private LinearGradientMode _BlendStyle = LinearGradientMode.BackwardDiagonal;
         private int _BlendAngle = 45;
 
-        /// <summary>
-        /// The Blend Options setters only store values and do not repaint the panel.
-        /// </summary>
         public AIPanel()
         {
             // Double buffer the panel during drawing to reduce flicker.
@@ -32,6 +29,7 @@ namespace AlviMex
             set
             {
                 this._FromColor = value;
+                this.Invalidate();
             }
         }
 
@@ -45,6 +43,7 @@ namespace AlviMex
             set
             {
                 this._ToColor = value;
+                this.Invalidate();
             }
         }
 
@@ -58,6 +57,7 @@ namespace AlviMex
             set
             {
                 this._BlendStyle = value;
+                this.Invalidate();
             }
         }
 
@@ -71,6 +71,7 @@ namespace AlviMex
             set
             {
                 this._BlendAngle = value;
+                this.Invalidate();
             }
         }
 

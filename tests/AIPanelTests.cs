@@ -51,4 +51,18 @@ public class AIPanelTests
         var attribute = (ToolboxBitmapAttribute)typeof(AIPanel).GetCustomAttributes(typeof(ToolboxBitmapAttribute), false)[0];
         Assert.Equal(new Size(16, 16), attribute.GetImage(typeof(AIPanel)).Size);
     }
+
+    [Fact]
+    public void SettingABlendOptionRepaints()
+    {
+        var panel = new AIPanel();
+        panel.CreateControl();
+        int invalidated = 0;
+        panel.Invalidated += (s, e) => invalidated++;
+        panel.FromColor = Color.Red;
+        panel.ToColor = Color.Blue;
+        panel.BlendStyle = LinearGradientMode.Vertical;
+        panel.BlendAngle = 90;
+        Assert.Equal(4, invalidated);
+    }
 }
