@@ -97,6 +97,7 @@ namespace AlviMex
             }
 
             graphics.FillRectangle(brush, 0, 0, panel.Width, panel.Height);
+            brush.Dispose();
         }
 
         protected override void OnPaint(PaintEventArgs e)
