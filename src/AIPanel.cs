@@ -89,7 +89,7 @@ namespace AlviMex
             {
                 // The final true makes the angle scale with the rectangle, so 45 degrees runs
                 // corner to corner even on a non-square panel.
-                brush = new LinearGradientBrush(new Rectangle(0, 0, panel.Width, panel.Height), this._FromColor, this.ToColor, (float)this._BlendAngle, true);
+                brush = new LinearGradientBrush(new Rectangle(0, 0, panel.Width, panel.Height), this._FromColor, this.ToColor, this._BlendAngle, true);
             }
             else
             {
