@@ -77,7 +77,6 @@ namespace AlviMex
 
         public void PaintXP(object aSender, PaintEventArgs aE, int aChop)
         {
-            Graphics graphics = aE.Graphics;
             // The sender is cast to Panel, so callers must pass a Panel; the brush covers that
             // panel's full client size from the origin.
             Panel panel = (Panel)aSender;
@@ -96,7 +95,7 @@ namespace AlviMex
                 brush = new LinearGradientBrush(new Rectangle(0, 0, panel.Width, panel.Height), this._FromColor, this.ToColor, this._BlendStyle);
             }
 
-            graphics.FillRectangle(brush, 0, 0, panel.Width, panel.Height);
+            aE.Graphics.FillRectangle(brush, 0, 0, panel.Width, panel.Height);
             brush.Dispose();
         }
 
